@@ -118,9 +118,9 @@ TotalPocketReward = (int)(((int)(PlayerPrefs.GetInt("khan"))));
 public virtual void OnGUI(){
 // OnGUI can run several times per frame, and each call subtracts deltaTime, so these timers can
 // run down faster than real time.
-delay -= Time.deltaTime;
-ButtonDelay -= Time.deltaTime;
-delayhello -= Time.deltaTime;
+delay -= UnityEngine.Time.deltaTime;
+ButtonDelay -= UnityEngine.Time.deltaTime;
+delayhello -= UnityEngine.Time.deltaTime;
 if (MainMenueBool){
 if (Input.GetKeyDown(KeyCode.Escape)){
 Application.Quit();

@@ -17,7 +17,7 @@ public class MoveToPoint : MonoBehaviour
 
     void Update()
     {
-        float move = speed * Time.deltaTime;
+        float move = speed * UnityEngine.Time.deltaTime;
         
         // Play is called every frame. Calling it again on a clip that is already playing does not
         // start it over.

@@ -83,8 +83,8 @@ public class PowerfullZombieMovement : MonoBehaviour
 		
 		// Timers only count down while not paused and not waiting to resume.
 		if(!GameObject.Find("Main Camera").GetComponent<d>().PauseBool && !StartBool){
-			delay -= Time.deltaTime;
-			killdelay -= Time.deltaTime;
+			delay -= UnityEngine.Time.deltaTime;
+			killdelay -= UnityEngine.Time.deltaTime;
 			StartBool = false;
 		}
 		
@@ -99,7 +99,7 @@ public class PowerfullZombieMovement : MonoBehaviour
 			rotation.x = 350;
 			transform.rotation = rotation;
 			transform.LookAt(target);
-			step = speed * Time.deltaTime;
+			step = speed * UnityEngine.Time.deltaTime;
 			// Moves at most step units per frame, so speed 2 advances 2 units per second.
 			transform.position = Vector3.MoveTowards(transform.position , target.position , step);
 			dist =Vector3.Distance(target.position,transform.position);

@@ -73,8 +73,8 @@ public class PowerfullZombieMovement1 : MonoBehaviour
 		
 		// Timers stop while paused or while waiting for resume.
 		if(!GameObject.Find("Main Camera").GetComponent<d>().PauseBool && !StartBool){
-			delay -= Time.deltaTime;
-			killdelay -= Time.deltaTime;
+			delay -= UnityEngine.Time.deltaTime;
+			killdelay -= UnityEngine.Time.deltaTime;
 			StartBool = false;
 		}
 		
@@ -89,7 +89,7 @@ public class PowerfullZombieMovement1 : MonoBehaviour
 			rotation.x = 350;
 			transform.rotation = rotation;
 			transform.LookAt(target);
-			step = speed * Time.deltaTime;
+			step = speed * UnityEngine.Time.deltaTime;
 			transform.position = Vector3.MoveTowards(transform.position , target.position , step);
 			dist =Vector3.Distance(target.position,transform.position);
 	

@@ -151,8 +151,8 @@ public class Survival : MonoBehaviour
 	{
 		// Both delays count down every OnGUI call, which can happen several times a frame, so the
 		// timeout ends faster than a wall-clock second.
-		ButtonDelay-=Time.deltaTime;
-		Button1Delay-=Time.deltaTime;
+		ButtonDelay-=UnityEngine.Time.deltaTime;
+		Button1Delay-=UnityEngine.Time.deltaTime;
 		
 		if(SurvivalStart)
 		{

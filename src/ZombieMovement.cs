@@ -105,9 +105,9 @@ public class ZombieMovement : MonoBehaviour
         // While paused the timers are not ticked, so each countdown resumes where it stopped.
         if (!GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().PauseBool)
         {
-            delay -= Time.deltaTime;
-            killdelay -= Time.deltaTime;
-            delay2 -= Time.deltaTime;
+            delay -= UnityEngine.Time.deltaTime;
+            killdelay -= UnityEngine.Time.deltaTime;
+            delay2 -= UnityEngine.Time.deltaTime;
         }
 
         BoxCollider boxCollider;
@@ -131,7 +131,7 @@ public class ZombieMovement : MonoBehaviour
         {
             // The global speed bonus is added before the deltaTime scaling. With a bonus of 1 and
             // speed 2 at 60 fps the step is 3/60 = 0.05 units.
-            step = (GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().ZombieSpeedIncreaseByTime + speed) * Time.deltaTime;
+            step = (GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().ZombieSpeedIncreaseByTime + speed) * UnityEngine.Time.deltaTime;
             transform.position = Vector3.MoveTowards(transform.position, target.position, step);
         }
 
