@@ -55,7 +55,7 @@ namespace UnityEngine
 
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 
-		public static Quaternion Euler(float x, float y, float z)
+		internal static Quaternion Euler(float x, float y, float z)
 		{
 			return Turn(0, y, 0) * Turn(x, 0, 0) * Turn(0, 0, z);
 		}
