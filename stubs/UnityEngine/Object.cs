@@ -4,7 +4,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -33,17 +32,8 @@ namespace UnityEngine
 			copy.name = source.name + "(Clone)";
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
-			// References to parts of the original point at the same parts of the copy.
 			foreach (MonoBehaviour c in copies.Values.OfType<MonoBehaviour>().ToArray())
-			{
-				for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						object value = f.GetValue(c);
-						if (value != null && copies.ContainsKey(value)) f.SetValue(c, copies[value]);
-					}
 				if (copy.active) Engine.Send(c, "Awake");
-			}
 			return part != null ? (Object)copies[part] : copy;
 		}
 
