@@ -271,6 +271,7 @@ yield return new WaitForSeconds(3);
 			boxCollider.isTrigger = true;
 			gameObject.GetComponent<PowerfullZombieMovement>().ZombieAnimationNo = 2;
 			gameObject.GetComponent<PowerfullZombieMovement>().DieChances = 15;
+			gameObject.GetComponent<PowerfullZombieMovement>().delay = 0;
 			gameObject.GetComponent<PowerfullZombieMovement>().ComeToTarget = true;			
 			gameObject.GetComponent<PowerfullZombieMovement>().speed = gameObject.GetComponent<PowerfullZombieMovement>().speed1;
 			gameObject.GetComponent<PowerfullZombieMovement>().TakeColliderInfo = true;

@@ -241,6 +241,7 @@ yield return new WaitForSeconds(3);
 			gameObject.GetComponent<PowerfullZombieMovement1>().ZombieAnimationNo = 1;
 			// With DieChancesOnBomb 2, one hit kills a respawned enemy.
 			gameObject.GetComponent<PowerfullZombieMovement1>().DieChances = 2;
+			gameObject.GetComponent<PowerfullZombieMovement1>().delay = 0;
 			gameObject.GetComponent<PowerfullZombieMovement1>().ComeToTarget = true;			
 			gameObject.GetComponent<PowerfullZombieMovement1>().speed = gameObject.GetComponent<PowerfullZombieMovement1>().speed1;
 			gameObject.GetComponent<PowerfullZombieMovement1>().TakeColliderInfo = true;

@@ -315,6 +315,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ZombieAnimationNo = 1;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).DieChances = 2;
+		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).delay = 0;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ComeToTarget = true;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).speed 
 			= ( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).speed1;

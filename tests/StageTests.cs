@@ -156,6 +156,8 @@ public class StageTests
 		Assert.Equal(3, Game.Get<BoxCollider>("PowerfullZombie").size.y);
 		Assert.Equal(15, big.DieChances);
 		Assert.Equal(9, Game.State.StageZombiesQuantity);
+		Kill("PowerfullZombie");
+		Assert.Equal(13, big.DieChances);
 	}
 
 	[Theory]
@@ -175,6 +177,8 @@ public class StageTests
 		Game.Seconds(3);
 		Assert.Equal(0.6f, Game.Get<CapsuleCollider>(name).radius);
 		Assert.Equal(9, Game.State.StageZombiesQuantity);
+		Kill(name);
+		Assert.Equal(2, Game.State.KillsCounter);
 	}
 
 	[Theory]
