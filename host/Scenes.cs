@@ -9,6 +9,7 @@ public static class Scenes
 {
 	public static void Build(int n)
 	{
+		Console.WriteLine("scene " + n);
 		if (n == 0) Menu();
 		else Stage(n);
 	}

@@ -18,7 +18,7 @@ static class Game
 		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 		.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => f.GetValue(null));
 	public static readonly StringWriter Output = new StringWriter();
-	public static readonly List<int> Loaded = new List<int>();
+	public static IEnumerable<int> Loaded { get { return Regex.Matches(Output.ToString(), @"^scene (\d+)$", RegexOptions.Multiline).Select(m => int.Parse(m.Groups[1].Value)); } }
 
 	public static void Load(int n, params (string key, int value)[] prefs)
 	{
@@ -27,10 +27,9 @@ static class Game
 		foreach (var s in statics) s.Key.SetValue(null, s.Value);
 		foreach (var p in prefs) PlayerPrefs.SetInt(p.key, p.value);
 		Console.SetOut(Output);
-		Output.GetStringBuilder().Clear();
-		Engine.build = level => { Loaded.Add(level); Scenes.Build(level); };
+		Engine.build = Scenes.Build;
 		Engine.Load(n);
-		Loaded.Clear();
+		Output.GetStringBuilder().Clear();
 	}
 
 	public static void Run(string command) { Program.Run(command, Output); }
