@@ -47,6 +47,7 @@ public class PowerfullZombieMovement : MonoBehaviour
 			public int DeathAinmationNo = 6;
 			public int DamageAinmationNo = 5;
 			public AudioClip[] Sounds;
+			public bool WaiteBool = true;
 	public void Start()
 	{
 	}
@@ -139,12 +140,10 @@ public class PowerfullZombieMovement : MonoBehaviour
 					KillAfterDelay();
 			}
 			
-			// Damage state lasts while delay, set to 0.5 on a hit, is still positive; the sound
-			// restarts every frame during it.
+			// Damage state lasts while delay, set to 0.5 on a hit, is still positive.
 			if(ZombieAnimationNo==5 && delay >= 0)
 			{
 					animation.Play("Hit Front");
-					audio.PlayOneShot(Sounds[0],1.0f);
 					// An enemy already at the player returns to attacking when the hit reaction
 					// ends.
 					if(NearToTarget&& delay <= 0.2f){
@@ -181,8 +180,11 @@ public class PowerfullZombieMovement : MonoBehaviour
 					StopZombie();
 					if(delay >= 999.2f)
 					animation.Play("Death01");
-					// Runs every frame while dead, so several Waite coroutines are started.
+					// Waite is started once per death; its respawn sets WaiteBool again.
+					if(WaiteBool){
+					WaiteBool = false;
 					StartCoroutine(Waite());
+					}
 			}
 			
 			if(ZombieAnimationNo==7 &&  killdelay <= 2)
@@ -241,6 +243,7 @@ public class PowerfullZombieMovement : MonoBehaviour
 				else{
 					gameObject.GetComponent<PowerfullZombieMovement>().delay = 0.5f;
 					gameObject.GetComponent<PowerfullZombieMovement>().ZombieAnimationNo = DamageAinmationNo;
+					audio.PlayOneShot(Sounds[0],1.0f);
 				}
 			}
 			
@@ -272,6 +275,7 @@ yield return new WaitForSeconds(3);
 			gameObject.GetComponent<PowerfullZombieMovement>().ZombieAnimationNo = 2;
 			gameObject.GetComponent<PowerfullZombieMovement>().DieChances = 15;
 			gameObject.GetComponent<PowerfullZombieMovement>().delay = 0;
+			gameObject.GetComponent<PowerfullZombieMovement>().WaiteBool = true;
 			gameObject.GetComponent<PowerfullZombieMovement>().ComeToTarget = true;			
 			gameObject.GetComponent<PowerfullZombieMovement>().speed = gameObject.GetComponent<PowerfullZombieMovement>().speed1;
 			gameObject.GetComponent<PowerfullZombieMovement>().TakeColliderInfo = true;

@@ -44,6 +44,7 @@ public class PowerfullZombieMovement1 : MonoBehaviour
 			public float Height;
 			public int DieChancesOnBomb = 2;
 			public bool StartBool;
+			public bool WaiteBool = true;
 	public void Start()
 	{
 	}
@@ -153,11 +154,15 @@ public class PowerfullZombieMovement1 : MonoBehaviour
 		    _collider2.height = 0;
 			}
 			
-			// Runs each frame from 0.5 s after death, starting a new Waite each time.
+			// Runs each frame from 0.5 s after death; Waite is started once per death and its
+			// respawn sets WaiteBool again.
 			if(ZombieAnimationNo==6 && delay <= 999.5f){					
 					StopZombie();
 					animation.Play("Crawl");
+					if(WaiteBool){
+					WaiteBool = false;
 					StartCoroutine(Waite());
+					}
 			}
 			
 			if(ZombieAnimationNo==7 &&  killdelay <= 2)
@@ -242,6 +247,7 @@ yield return new WaitForSeconds(3);
 			// With DieChancesOnBomb 2, one hit kills a respawned enemy.
 			gameObject.GetComponent<PowerfullZombieMovement1>().DieChances = 2;
 			gameObject.GetComponent<PowerfullZombieMovement1>().delay = 0;
+			gameObject.GetComponent<PowerfullZombieMovement1>().WaiteBool = true;
 			gameObject.GetComponent<PowerfullZombieMovement1>().ComeToTarget = true;			
 			gameObject.GetComponent<PowerfullZombieMovement1>().speed = gameObject.GetComponent<PowerfullZombieMovement1>().speed1;
 			gameObject.GetComponent<PowerfullZombieMovement1>().TakeColliderInfo = true;

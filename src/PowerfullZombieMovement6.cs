@@ -31,6 +31,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 	public float Radius, Height;
 	public int DieChancesOnBomb = 2;
 	public bool StartBool;
+	public bool WaiteBool = true;
 	
 	void Start () 
 	{
@@ -165,13 +166,17 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 			curveCollider.height = 0;
 		}
 		
-		// Fires once delay has ticked 0.5 seconds below 1000; the coroutine is started again every
-		// frame after that.
+		// Fires once delay has ticked 0.5 seconds below 1000; Waite is started once per death and
+		// its respawn sets WaiteBool again.
 		if (ZombieAnimationNo == 6 && delay <= 999.5f )
 		{
 			StopZombie ();
 			animation.Play ("Crawl");
-			StartCoroutine(Waite());			
+			if (WaiteBool)
+			{
+				WaiteBool = false;
+				StartCoroutine(Waite());
+			}
 		}
 
 		if (ZombieAnimationNo == 7) 
@@ -316,6 +321,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ZombieAnimationNo = 1;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).DieChances = 2;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).delay = 0;
+		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).WaiteBool = true;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ComeToTarget = true;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).speed 
 			= ( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).speed1;

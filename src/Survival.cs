@@ -160,6 +160,7 @@ public class Survival : MonoBehaviour
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Debug.Log("mobile back button pressed");
+				if(!HomeBool)
 				AdmobVNTIS_InterstitialObject.showInterstitial ();
 				HomeBool=true;
 				ButtonDelay=1;
@@ -340,6 +341,7 @@ public class Survival : MonoBehaviour
 			if(GUI.RepeatButton(HomeSurvivalRect,"",(GUIStyle)""))
 			{
 				Debug.Log("HomeButton");
+				if(!HomeBool)
 				AdmobVNTIS_InterstitialObject.showInterstitial ();
 				GUI.DrawTexture(HomeSurvivalRect,SurvivalButtons[4]);
 				HomeBool=true;

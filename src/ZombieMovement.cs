@@ -57,6 +57,7 @@ public class ZombieMovement : MonoBehaviour
     public int DamageAinmationNo = 5;
     public bool ZombieDeathSoundAllow = true;
     public int DistFromZDino = 1;
+    public bool WaiteBool = true;
 
     void Start()
     {
@@ -86,12 +87,12 @@ public class ZombieMovement : MonoBehaviour
             Destroy(this.gameObject);
         }
 
-        // Outside this box the enemy counts as a kill. The branch runs again on every frame it
-        // stays outside, so the counters keep moving until it is moved or destroyed.
+        // Outside this box the enemy counts as a kill, once: DieChances 0 marks it dead until
+        // respawn.
         if (transform.position.z > ZAxisLowerAautomaticKill && transform.position.z < ZAxisUpperAautomaticKill && transform.position.x > XAxisLowerAautomaticKill && transform.position.x < XAxisUpperAautomaticKill)
         {
         }
-        else
+        else if (DieChances > 0)
         {
             // Putting delay at 1000 holds the death state, because the reset at the end of Update
             // only fires once delay drops below zero.
@@ -240,8 +241,6 @@ public class ZombieMovement : MonoBehaviour
             if (RescueZombie)
                 GetComponent<Animation>().Play("Hit Front");
 
-            // This plays a one-shot on every frame of the hit window, not once per hit.
-            GetComponent<AudioSource>().PlayOneShot(Sounds[0]);
             if (NearToTarget && delay <= 0.2f)
                 AttackInRange = true;
         }
@@ -292,9 +291,12 @@ public class ZombieMovement : MonoBehaviour
                 Instantiate(ZombieNewDeathPrefabe, transform.position, Quaternion.identity);
 
             }
-            // This starts a fresh Waite coroutine on every frame of the death state. Each one can
-            // respawn or destroy the enemy after its wait.
-            StartCoroutine(Waite());
+            // Waite is started once per death; its respawn sets WaiteBool again.
+            if (WaiteBool)
+            {
+                WaiteBool = false;
+                StartCoroutine(Waite());
+            }
         }
 
         if (ZombieAnimationNo == 7 && killdelay <= 2)
@@ -397,6 +399,7 @@ public class ZombieMovement : MonoBehaviour
                 {
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).delay = 0.5f;
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).ZombieAnimationNo = DamageAinmationNo;
+                    GetComponent<AudioSource>().PlayOneShot(Sounds[0]);
                 }
 
             }
@@ -460,6 +463,7 @@ public class ZombieMovement : MonoBehaviour
             ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).PlayerKillDist = DistFromZDino;
             ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).dist = DistFromZDino;
             ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).delay2 = 0;
+            ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).WaiteBool = true;
             if (RescueZombie)
                 ZombieNewDeathPrefabebool = true;
 

@@ -82,6 +82,19 @@ public class StageTests
 	}
 
 	[Fact]
+	public void ZombieLeavingTheFieldCountsOneKillAndRespawnsInTheSpawnArea()
+	{
+		Game.Load(3);
+		Game.Run("set Zombie1 Transform position 20,0,-30");
+		Game.Seconds(1);
+		Assert.Equal(1, Game.State.KillsCounter);
+		Assert.Equal(9, Game.State.CountZombiesQuantity);
+		Game.Seconds(3);
+		Assert.InRange(Game.Find("Zombie1").transform.position.x, -12, 8);
+		Assert.Equal(1, Game.State.KillsCounter);
+	}
+
+	[Fact]
 	public void ZombieIsRemovedWhenTheQuotaIsOut()
 	{
 		Game.Load(3);
@@ -150,6 +163,7 @@ public class StageTests
 		Assert.True(Game.State.GameWinBool);
 		Assert.Equal(0, Game.State.KillsCounter);
 		Assert.Equal(9, Game.State.CountZombiesQuantity);
+		Assert.Equal(7, Game.Get<AudioSource>("PowerfullZombie").oneShots);
 		Game.Frames(1);
 		Assert.Equal(0, Game.Get<BoxCollider>("PowerfullZombie").size.y);
 		Game.Seconds(3.6);
@@ -197,6 +211,9 @@ public class StageTests
 		}
 		Game.Seconds(3.1);
 		Assert.Equal(removed, Game.Find(name) == null);
+		Vector3? p = Game.Find(name)?.transform.position;
+		Game.Frames(10);
+		Assert.Equal(p, Game.Find(name)?.transform.position);
 		Game.Run("show " + name);
 		Assert.Equal(!removed, Game.Output.ToString().Contains("    ComeToTarget = False"));
 	}
