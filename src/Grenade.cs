@@ -20,13 +20,13 @@ public virtual void Update(){
 if (GrenadeBool){
 // Rescue mode uses a 3 second fuse. The object is destroyed 0.1 s later, so the coroutine can
 // spawn the explosion first.
-if (((d)((d)(GameObject.Find("Main Camera").GetComponent(typeof(d))))).Rescueboolean){
+if (((d)GameObject.Find("Main Camera").GetComponent(typeof(d))).Rescueboolean){
 ExplosionWaite = 3;
 Destroy(gameObject, 3.1f);
 }
 // Survival mode uses a 2 second fuse. If both modes are set, survival wins, because it is checked
 // last.
-if (((d)((d)(GameObject.Find("Main Camera").GetComponent(typeof(d))))).Survivalboolean){
+if (((d)GameObject.Find("Main Camera").GetComponent(typeof(d))).Survivalboolean){
 ExplosionWaite = 2;
 Destroy(gameObject, 2.1f);
 }
@@ -39,7 +39,7 @@ public virtual IEnumerator hello(){
 // With neither mode set, the inspector value of ExplosionWaite is used and nothing destroys the
 // grenade.
 yield return new WaitForSeconds(ExplosionWaite);
-GameObject Explosion = (GameObject)((GameObject)(Instantiate(@BombExplosion, transform.position, Quaternion.identity)));
+GameObject Explosion = (GameObject)Instantiate(@BombExplosion, transform.position, Quaternion.identity);
 }
 
 public virtual void Main(){

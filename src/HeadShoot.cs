@@ -34,7 +34,7 @@ public virtual void Update(){
 /// twice without ChangeColliderInfo1 in between overwrites the saved values with zeros.
 /// </summary>
 public virtual void ChangeColliderInfo(){
-BoxCollider BoxColliders = (BoxCollider)((Component)gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider);
+BoxCollider BoxColliders = gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
 CenterX = BoxColliders.center.x;
 CenterY = BoxColliders.center.y;
 CenterZ = BoxColliders.center.z;
@@ -52,7 +52,7 @@ BoxColliders.size = new Vector3(0, 0, 0);
 /// 0; size 0.3, 0.64, 0.5) are used.
 /// </summary>
 public virtual void ChangeColliderInfo1(){
-BoxCollider BoxColliders = (BoxCollider)((Component)gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider);
+BoxCollider BoxColliders = gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
 BoxColliders.center = new Vector3(CenterX, CenterY, CenterZ);
 BoxColliders.size = new Vector3(SizeX, SizeY, SizeZ);
 BoxColliders.isTrigger = true;

@@ -75,8 +75,8 @@ public static float MissionLoackedY_Axis = Screen.height / 1.99f;
 public Texture CloudTexture;
 public float CloudWidth = -Screen.width / 1.95143f;
 public float CloudWidth1 = -Screen.width / 0.683f;
-public int RandomY_Axis = ((int)(Screen.height / 1.4925f));
-public int RandomY_Axis1 = ((int)(Screen.height / 2.985f));
+public int RandomY_Axis = (int)(Screen.height / 1.4925f);
+public int RandomY_Axis1 = (int)(Screen.height / 2.985f);
 public AdmobVNTIS_Interstitial AdmobVNTIS_InterstitialObject;
 [NonSerialized]
 public static Rect LogoRect;
@@ -87,10 +87,10 @@ public virtual void Awake(){
 }
 
 public virtual void Start(){
-AdmobVNTIS_InterstitialObject = (AdmobVNTIS_Interstitial)((AdmobVNTIS_Interstitial)(GameObject.Find("AdmobVNTISInterstitialObject").GetComponent(typeof(AdmobVNTIS_Interstitial))));
+AdmobVNTIS_InterstitialObject = (AdmobVNTIS_Interstitial)GameObject.Find("AdmobVNTISInterstitialObject").GetComponent(typeof(AdmobVNTIS_Interstitial));
 // The integer Range excludes the upper bound, so r is 2 or 3 and the full-screen background rect
 // is always set.
-r = ((int)(UnityEngine.Random.Range(2, 4)));
+r = UnityEngine.Random.Range(2, 4);
 if (r <= 3){
 MainMenueRect = new Rect(0, 0, Screen.width, Screen.height);
 }
@@ -108,11 +108,11 @@ UpgradeRect = new Rect(Screen.width / 1.366f, Screen.height / 59.7f, Screen.widt
 }
 
 public virtual void Update(){
-MissionLoacked.fontSize = (int)(((int)(Screen.height / 19.9f)));
-PointsSize.fontSize = (int)(((int)(Screen.height / 11.94f)));
+MissionLoacked.fontSize = (int)(Screen.height / 19.9f);
+PointsSize.fontSize = (int)(Screen.height / 11.94f);
 // The displayed total is re-read from PlayerPrefs every frame, so changes made elsewhere show up
 // at once.
-TotalPocketReward = (int)(((int)(PlayerPrefs.GetInt("khan"))));
+TotalPocketReward = PlayerPrefs.GetInt("khan");
 }
 
 public virtual void OnGUI(){
@@ -128,14 +128,14 @@ Application.Quit();
 GUI.DrawTexture(MainMenueRect, @TextureArray[0]);
 // The cloud moves 0.2 px on each OnGUI call. Past the right edge it restarts off-screen left at a
 // new random height.
-CloudWidth = ((float)(CloudWidth + 0.2f));
+CloudWidth = CloudWidth + 0.2f;
 if (!(CloudWidth < Screen.width + Screen.width / 2)){
-RandomY_Axis = ((int)(UnityEngine.Random.Range(0, Screen.height)));
+RandomY_Axis = UnityEngine.Random.Range(0, Screen.height);
 CloudWidth = -Screen.width / 1.95143f;
 }
-CloudWidth1 = ((float)(CloudWidth1 + 0.2f));
+CloudWidth1 = CloudWidth1 + 0.2f;
 if (!(CloudWidth1 < Screen.width + Screen.width / 13.66f)){
-RandomY_Axis1 = ((int)(UnityEngine.Random.Range(0, Screen.height)));
+RandomY_Axis1 = UnityEngine.Random.Range(0, Screen.height);
 CloudWidth1 = -Screen.width / 0.683f;
 }
 GUI.Label(new Rect(Screen.width / 2.03f, Screen.height / 45.92307f, Screen.width / 1.36f, Screen.height / 0.597f), RuntimeServices.op_Addition(string.Empty, TotalPocketReward), PointsSize);
@@ -143,7 +143,7 @@ GUI.DrawTexture(LogoRect, @TextureArray[21]);
 SurvialStageRect = new Rect(Screen.width / 1.951f, Survival_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Bobs between height/5 and height/4.2, turning at each bound. For a 1000 px screen that is 200 to
 // about 238 px.
-Survival_Y_axis = ((float)(Survival_Y_axis + Survival_Y));
+Survival_Y_axis = Survival_Y_axis + Survival_Y;
 if (!(Survival_Y_axis > Screen.height / 5)){
 Survival_Y = 0.2f;
 }
@@ -153,7 +153,7 @@ Survival_Y = -0.2f;
 GUI.DrawTexture(SurvialStageRect, @TextureArray[1]);
 ArcadeStageRect = new Rect(Screen.width / 1.241f, Arcade_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Arcade bobs between height/5 and height/4. For a 1000 px screen that is 200 to 250 px.
-Arcade_Y_axis = ((float)(Arcade_Y_axis + Arcade_Y));
+Arcade_Y_axis = Arcade_Y_axis + Arcade_Y;
 if (!(Arcade_Y_axis > Screen.height / 5)){
 Arcade_Y = 0.2f;
 }
@@ -163,7 +163,7 @@ Arcade_Y = -0.2f;
 GUI.DrawTexture(ArcadeStageRect, @TextureArray[3]);
 RescueStageRect = new Rect(Screen.width / 1.517f, Rescue_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Rescue bobs between height/2 and height/1.8. For a 1000 px screen that is 500 to about 556 px.
-Rescue_Y_axis = ((float)(Rescue_Y_axis + Rescue_Y));
+Rescue_Y_axis = Rescue_Y_axis + Rescue_Y;
 if (!(Rescue_Y_axis > Screen.height / 2)){
 Rescue_Y = 0.22f;
 }
@@ -206,12 +206,12 @@ RateUsBool = false;
 }
 // Store and Upgrade both open the same MenueStore screen.
 if (StoreBool && !(ButtonDelay > 0)){
-((MenueStore)((MenueStore)(gameObject.GetComponent(typeof(MenueStore))))).StoreBool = true;
+((MenueStore)gameObject.GetComponent(typeof(MenueStore))).StoreBool = true;
 MainMenueBool = false;
 StoreBool = false;
 }
 if (UpgradeBool && !(ButtonDelay > 0)){
-((MenueStore)((MenueStore)(gameObject.GetComponent(typeof(MenueStore))))).StoreBool = true;
+((MenueStore)gameObject.GetComponent(typeof(MenueStore))).StoreBool = true;
 MainMenueBool = false;
 UpgradeBool = false;
 }
@@ -325,7 +325,7 @@ delayhello = 0.5f;
 // 1000 px screen that is about 502 to 251 px, roughly 168 calls.
 if (MissionLoackedBool){
 GUI.Label(new Rect(Screen.width / 1.4378947f, MissionLoackedY_Axis, Screen.width / 17.075f, Screen.height / 19.9f), "Mission Loacked", MissionLoacked);
-MissionLoackedY_Axis = ((float)(MissionLoackedY_Axis - 1.5f));
+MissionLoackedY_Axis = MissionLoackedY_Axis - 1.5f;
 if (!(MissionLoackedY_Axis > Screen.height / 3.98f)){
 MissionLoackedY_Axis = Screen.height / 1.99f;
 MissionLoackedBool = false;

@@ -293,7 +293,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		gameObject.SetActive (false);
 
 		// Integer Range excludes the max: x is -12 to 7.
-		float x = (float) Random.Range (-12,8);
+		float x = Random.Range (-12,8);
 		
 		Vector3 vector = gameObject.transform.position;
 		float single;
@@ -302,7 +302,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		gameObject.transform.position = vector1 = vector;
 		
 		// Min above max with integer Range; z ends up between -24 and -20.
-		float z = (float) Random.Range (-20,-25);
+		float z = Random.Range (-20,-25);
 		
 		Vector3 vector2 = gameObject.transform.position;
 		float single1;
@@ -340,7 +340,7 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 	}//if ( ( (d)GameObject.Find ("Main Camera").GetComponent (typeof(d))).StageZombiesQuantity >= 1)
 else
 	{
-		float x = (float) Random.Range (-12,8);
+		float x = Random.Range (-12,8);
 		
 		Vector3 vector = gameObject.transform.position;
 		float single;
@@ -348,7 +348,7 @@ else
 		Vector3 vector1;
 		gameObject.transform.position = vector1 = vector;
 		
-		float z = (float) Random.Range (-20,-25);
+		float z = Random.Range (-20,-25);
 		
 		Vector3 vector2 = gameObject.transform.position;
 		float single1;

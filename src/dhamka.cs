@@ -10,13 +10,13 @@ public class dhamka : MonoBehaviour
 /// </summary>
 private ParticleSystem.CollisionEvent[] collisionEvents;
 public dhamka(){
-collisionEvents = (new ParticleSystem.CollisionEvent[16]);
+collisionEvents = new ParticleSystem.CollisionEvent[16];
 }
 public virtual void OnParticleCollision(GameObject other){
 // GetCollisionEvents fills only as many slots as the array holds. The array is grown to
 // safeCollisionEventSize first so no event is lost.
-if (((System.Array)collisionEvents).Length < particleSystem.safeCollisionEventSize){
-collisionEvents = (new ParticleSystem.CollisionEvent[particleSystem.safeCollisionEventSize]);
+if (collisionEvents.Length < particleSystem.safeCollisionEventSize){
+collisionEvents = new ParticleSystem.CollisionEvent[particleSystem.safeCollisionEventSize];
 }
 // Only the first numCollisionEvents entries hold valid data for this call.
 int numCollisionEvents = particleSystem.GetCollisionEvents(other, collisionEvents);
