@@ -78,18 +78,12 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		
         	// Height is pinned to -0.08 every frame before moving, so MoveTowards never lifts the
         	// zombie toward the target's height.
-        	float y = -0.08f;
-		Vector3 vector = transform.position;
-		float single;
-		vector.y = single = y;
-		Vector3 vector1;
-		transform.position = vector1 = vector;
-		int num = 350;
-		Quaternion quaternion = transform.rotation;
-		float single1;
-		quaternion.x = single1 = (float)num;
-		Quaternion quaternion1;
-		transform.rotation = quaternion1 = quaternion;
+		Vector3 position = transform.position;
+		position.y = -0.08f;
+		transform.position = position;
+		Quaternion rotation = transform.rotation;
+		rotation.x = 350;
+		transform.rotation = rotation;
 		transform.LookAt (target);
 		// step is distance per frame; with speed 2 at 60 fps it is about 0.033 units.
 		step = speed * UnityEngine.Time.deltaTime;
@@ -237,9 +231,6 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		if (gameObject.tag == "BigZombie" && delay <= 0)
 		{
 			
-			Rigidbody rigidbodyFlame = collision.rigidbody;			
-			Vector3 vec = Quaternion.Euler(new Vector3(6, 350, 319)) * transform.right;
-			int hitForce = 800;
 			
 			
 			( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).DieChances = 
@@ -261,7 +252,6 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 				
 				
 				( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).StopZombie();
-				Vector3 vec1 = Quaternion.Euler(new Vector3(6, 350, 319)) * transform.right;
 				( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ZombieAnimationNo = 6;
 				( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).delay = 1000;
 
@@ -295,20 +285,16 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		// Integer Range excludes the max: x is -12 to 7.
 		float x = Random.Range (-12,8);
 		
-		Vector3 vector = gameObject.transform.position;
-		float single;
-		vector.x = single = x;
-		Vector3 vector1;
-		gameObject.transform.position = vector1 = vector;
+		Vector3 position = gameObject.transform.position;
+		position.x = x;
+		gameObject.transform.position = position;
 		
 		// Min above max with integer Range; z ends up between -24 and -20.
 		float z = Random.Range (-20,-25);
 		
-		Vector3 vector2 = gameObject.transform.position;
-		float single1;
-		vector2.z = single1 = z;
-		Vector3 vector3;
-		gameObject.transform.position = vector3 = vector2;
+		position = gameObject.transform.position;
+		position.z = z;
+		gameObject.transform.position = position;
 		
 		gameObject.SetActive (true);
 				
@@ -342,19 +328,15 @@ else
 	{
 		float x = Random.Range (-12,8);
 		
-		Vector3 vector = gameObject.transform.position;
-		float single;
-		vector.x = single = x;
-		Vector3 vector1;
-		gameObject.transform.position = vector1 = vector;
+		Vector3 position = gameObject.transform.position;
+		position.x = x;
+		gameObject.transform.position = position;
 		
 		float z = Random.Range (-20,-25);
 		
-		Vector3 vector2 = gameObject.transform.position;
-		float single1;
-		vector2.z = single1 = z;
-		Vector3 vector3;
-		gameObject.transform.position = vector3 = vector2;
+		position = gameObject.transform.position;
+		position.z = z;
+		gameObject.transform.position = position;
 
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).speed = 0;
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ComeToTarget = false;

@@ -25,12 +25,9 @@ public class SpotLight : MonoBehaviour {
 	{
 
 		// Turns LightValue degrees per frame, so speed depends on frame rate.
-		float single = transform.eulerAngles.y + LightValue;
-		Vector3 vector = transform.eulerAngles;
-		float single1;
-		vector.y = single1 = single;
-		Vector3 vector1;
-		transform.eulerAngles = vector1 = vector;
+		Vector3 angles = transform.eulerAngles;
+		angles.y += LightValue;
+		transform.eulerAngles = angles;
 		
 		}
 

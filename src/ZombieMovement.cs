@@ -380,17 +380,12 @@ public class ZombieMovement : MonoBehaviour
         {
             if (((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).delay2 <= 0)
             {
-                Rigidbody body = collision.GetComponent<Rigidbody>();
-                Vector3 force = new Vector3(6, 350, 319);
-                int forceMultiplyer = 800;
                 ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).DieChances = ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).DieChances - DieChancesOnBomb;
                 if (((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).DieChances <= 0)
                 {
                     GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().CountZombiesQuantity = GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().CountZombiesQuantity - 1;
                     GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().KillsCounter = GameObject.Find("Main Camera").GetComponent<CatchSwitchScript>().KillsCounter + 1;
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).StopZombie();
-                    Vector3 forceDirection = Quaternion.Euler(force) * transform.right;
-
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).ZombieAnimationNo = DeathAinmationNo; //Death
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).delay = 1000;
                     ((ZombieMovement)this.gameObject.GetComponent(typeof(ZombieMovement))).delay2 = 1000;
