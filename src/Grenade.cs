@@ -39,7 +39,7 @@ public virtual IEnumerator hello(){
 // With neither mode set, the inspector value of ExplosionWaite is used and nothing destroys the
 // grenade.
 yield return new WaitForSeconds(ExplosionWaite);
-Instantiate(@BombExplosion, transform.position, Quaternion.identity);
+Instantiate(BombExplosion, transform.position, Quaternion.identity);
 }
 
 public virtual void Main(){

@@ -125,7 +125,7 @@ if (MainMenueBool){
 if (Input.GetKeyDown(KeyCode.Escape)){
 Application.Quit();
 }
-GUI.DrawTexture(MainMenueRect, @TextureArray[0]);
+GUI.DrawTexture(MainMenueRect, TextureArray[0]);
 // The cloud moves 0.2 px on each OnGUI call. Past the right edge it restarts off-screen left at a
 // new random height.
 CloudWidth = CloudWidth + 0.2f;
@@ -139,7 +139,7 @@ RandomY_Axis1 = UnityEngine.Random.Range(0, Screen.height);
 CloudWidth1 = -Screen.width / 0.683f;
 }
 GUI.Label(new Rect(Screen.width / 2.03f, Screen.height / 45.92307f, Screen.width / 1.36f, Screen.height / 0.597f), RuntimeServices.op_Addition(string.Empty, TotalPocketReward), PointsSize);
-GUI.DrawTexture(LogoRect, @TextureArray[21]);
+GUI.DrawTexture(LogoRect, TextureArray[21]);
 SurvialStageRect = new Rect(Screen.width / 1.951f, Survival_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Bobs between height/5 and height/4.2, turning at each bound. For a 1000 px screen that is 200 to
 // about 238 px.
@@ -150,7 +150,7 @@ Survival_Y = 0.2f;
 if (!(Survival_Y_axis < Screen.height / 4.2f)){
 Survival_Y = -0.2f;
 }
-GUI.DrawTexture(SurvialStageRect, @TextureArray[1]);
+GUI.DrawTexture(SurvialStageRect, TextureArray[1]);
 ArcadeStageRect = new Rect(Screen.width / 1.241f, Arcade_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Arcade bobs between height/5 and height/4. For a 1000 px screen that is 200 to 250 px.
 Arcade_Y_axis = Arcade_Y_axis + Arcade_Y;
@@ -160,7 +160,7 @@ Arcade_Y = 0.2f;
 if (!(Arcade_Y_axis < Screen.height / 4)){
 Arcade_Y = -0.2f;
 }
-GUI.DrawTexture(ArcadeStageRect, @TextureArray[3]);
+GUI.DrawTexture(ArcadeStageRect, TextureArray[3]);
 RescueStageRect = new Rect(Screen.width / 1.517f, Rescue_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Rescue bobs between height/2 and height/1.8. For a 1000 px screen that is 500 to about 556 px.
 Rescue_Y_axis = Rescue_Y_axis + Rescue_Y;
@@ -170,12 +170,12 @@ Rescue_Y = 0.22f;
 if (!(Rescue_Y_axis < Screen.height / 1.8f)){
 Rescue_Y = -0.22f;
 }
-GUI.DrawTexture(RescueStageRect, @TextureArray[5]);
-GUI.DrawTexture(MoreGamesRect, @TextureArray[7]);
-GUI.DrawTexture(RateUsRect, @TextureArray[9]);
-GUI.DrawTexture(StoreRect, @TextureArray[11]);
-GUI.DrawTexture(CompanyGame, @TextureArray[19]);
-GUI.DrawTexture(UpgradeRect, @TextureArray[17]);
+GUI.DrawTexture(RescueStageRect, TextureArray[5]);
+GUI.DrawTexture(MoreGamesRect, TextureArray[7]);
+GUI.DrawTexture(RateUsRect, TextureArray[9]);
+GUI.DrawTexture(StoreRect, TextureArray[11]);
+GUI.DrawTexture(CompanyGame, TextureArray[19]);
+GUI.DrawTexture(UpgradeRect, TextureArray[17]);
 // Actions run only after ButtonDelay ends. The press sound and highlighted image get that time
 // before the menu switches.
 if (SurvivalBool && !(ButtonDelay > 0)){
@@ -216,16 +216,16 @@ MainMenueBool = false;
 UpgradeBool = false;
 }
 if (SoundBool){
-GUI.DrawTexture(SoundRect, @TextureArray[13]);
+GUI.DrawTexture(SoundRect, TextureArray[13]);
 }
  else{
-GUI.DrawTexture(SoundRect, @TextureArray[14]);
+GUI.DrawTexture(SoundRect, TextureArray[14]);
 }
 if (MusicBool){
-GUI.DrawTexture(MusicRect, @TextureArray[15]);
+GUI.DrawTexture(MusicRect, TextureArray[15]);
 }
  else{
-GUI.DrawTexture(MusicRect, @TextureArray[16]);
+GUI.DrawTexture(MusicRect, TextureArray[16]);
 }
 // A NextStage value of 1 starts survival without a tap. The value is reset to 0 so this happens
 // only once.
@@ -233,7 +233,7 @@ if (GUI.RepeatButton(SurvialStageRect, string.Empty, string.Empty) || PlayerPref
 if (!(delayhello > 0)){
 AdmobVNTIS._hideBanner();
 AdmobVNTIS_InterstitialObject.showInterstitial();
-GUI.DrawTexture(SurvialStageRect, @TextureArray[2]);
+GUI.DrawTexture(SurvialStageRect, TextureArray[2]);
 SurvivalBool = true;
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 ButtonDelay = 1;
@@ -246,7 +246,7 @@ PlayerPrefs.SetInt("NextStage",0);
 // over.
 if (GUI.RepeatButton(ArcadeStageRect, string.Empty, string.Empty) && !(delayhello > 0)){
 audio.PlayOneShot(MainMenueSounds[0], 1f);
-GUI.DrawTexture(ArcadeStageRect, @TextureArray[4]);
+GUI.DrawTexture(ArcadeStageRect, TextureArray[4]);
 ButtonDelay = 0.5f;
 ArcadeBool = true;
 AdmobVNTIS._hideBanner();
@@ -257,7 +257,7 @@ delayhello = 0.5f;
 if (GUI.RepeatButton(RescueStageRect, string.Empty, string.Empty) && !(delayhello > 0)){
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 ButtonDelay = 0.5f;
-GUI.DrawTexture(RescueStageRect, @TextureArray[6]);
+GUI.DrawTexture(RescueStageRect, TextureArray[6]);
 RescueBool = true;
 delayhello = 0.5f;
 AdmobVNTIS._hideBanner();
@@ -267,14 +267,14 @@ print("Rescue!");
 if (GUI.RepeatButton(MoreGamesRect, string.Empty, string.Empty) && !(delayhello > 0)){
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 delayhello = 0.5f;
-GUI.DrawTexture(MoreGamesRect, @TextureArray[8]);
+GUI.DrawTexture(MoreGamesRect, TextureArray[8]);
 MoreGamesBool = true;
 ButtonDelay = 1;
 }
 if (GUI.RepeatButton(RateUsRect, string.Empty, string.Empty) && !(delayhello > 0)){
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 delayhello = 0.5f;
-GUI.DrawTexture(RateUsRect, @TextureArray[10]);
+GUI.DrawTexture(RateUsRect, TextureArray[10]);
 RateUsBool = true;
 ButtonDelay = 1;
 }
@@ -283,13 +283,13 @@ AdmobVNTIS._hideBanner();
 AdmobVNTIS_InterstitialObject.showInterstitial();
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 delayhello = 0.5f;
-GUI.DrawTexture(StoreRect, @TextureArray[12]);
+GUI.DrawTexture(StoreRect, TextureArray[12]);
 StoreBool = true;
 ButtonDelay = 1;
 print("Store!");
 }
 if (GUI.RepeatButton(CompanyGame, string.Empty, string.Empty) && !(delayhello > 0)){
-GUI.DrawTexture(CompanyGame, @TextureArray[20]);
+GUI.DrawTexture(CompanyGame, TextureArray[20]);
 audio.PlayOneShot(MainMenueSounds[0], 1f);
 Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.dinosaur.hunting");
 delayhello = 0.5f;
@@ -314,7 +314,7 @@ MusicBool = !MusicBool;
 }
 if (GUI.RepeatButton(UpgradeRect, string.Empty, string.Empty) && !(delayhello > 0)){
 print("Upgrade adsssssssss");
-GUI.DrawTexture(UpgradeRect, @TextureArray[18]);
+GUI.DrawTexture(UpgradeRect, TextureArray[18]);
 UpgradeBool = true;
 ButtonDelay = 1;
 AdmobVNTIS_InterstitialObject.showInterstitial();
