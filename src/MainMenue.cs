@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -138,7 +137,7 @@ if (!(CloudWidth1 < Screen.width + Screen.width / 13.66f)){
 RandomY_Axis1 = UnityEngine.Random.Range(0, Screen.height);
 CloudWidth1 = -Screen.width / 0.683f;
 }
-GUI.Label(new Rect(Screen.width / 2.03f, Screen.height / 45.92307f, Screen.width / 1.36f, Screen.height / 0.597f), RuntimeServices.op_Addition(string.Empty, TotalPocketReward), PointsSize);
+GUI.Label(new Rect(Screen.width / 2.03f, Screen.height / 45.92307f, Screen.width / 1.36f, Screen.height / 0.597f), string.Empty + TotalPocketReward, PointsSize);
 GUI.DrawTexture(LogoRect, TextureArray[21]);
 SurvialStageRect = new Rect(Screen.width / 1.951f, Survival_Y_axis, Screen.width / 6.20909f, Screen.height / 2.98f);
 // Bobs between height/5 and height/4.2, turning at each bound. For a 1000 px screen that is 200 to
