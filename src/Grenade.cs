@@ -31,11 +31,11 @@ ExplosionWaite = 2;
 Destroy(gameObject, 2.1f);
 }
 GrenadeBool = false;
-StartCoroutine_Auto(hello());
+StartCoroutine_Auto(Explode());
 }
 }
 
-public virtual IEnumerator hello(){
+public virtual IEnumerator Explode(){
 // With neither mode set, the inspector value of ExplosionWaite is used and nothing destroys the
 // grenade.
 yield return new WaitForSeconds(ExplosionWaite);

@@ -31,7 +31,7 @@ public virtual void Update(){
 
 /// <summary>
 /// Saves the box's centre and size, then shrinks it to zero so it can no longer be hit. Calling it
-/// twice without ChangeColliderInfo1 in between overwrites the saved values with zeros.
+/// twice without RestoreColliderInfo in between overwrites the saved values with zeros.
 /// </summary>
 public virtual void ChangeColliderInfo(){
 BoxCollider BoxColliders = gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
@@ -51,7 +51,7 @@ BoxColliders.size = new Vector3(0, 0, 0);
 /// Puts back the last saved centre and size. Before any save, the static defaults (centre 0, 0.42,
 /// 0; size 0.3, 0.64, 0.5) are used.
 /// </summary>
-public virtual void ChangeColliderInfo1(){
+public virtual void RestoreColliderInfo(){
 BoxCollider BoxColliders = gameObject.GetComponent(typeof(BoxCollider)) as BoxCollider;
 BoxColliders.center = new Vector3(CenterX, CenterY, CenterZ);
 BoxColliders.size = new Vector3(SizeX, SizeY, SizeZ);

@@ -298,10 +298,10 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		
 		gameObject.SetActive (true);
 				
-		CapsuleCollider capsuleColliderZombie23 = (CapsuleCollider) GetComponent(typeof(CapsuleCollider));
-		capsuleColliderZombie23.radius = Radius;
-		capsuleColliderZombie23.height = Height;
-		capsuleColliderZombie23.isTrigger = true;
+		CapsuleCollider capsuleCollider = (CapsuleCollider) GetComponent(typeof(CapsuleCollider));
+		capsuleCollider.radius = Radius;
+		capsuleCollider.height = Height;
+		capsuleCollider.isTrigger = true;
 		gameObject.collider.isTrigger = true;
 		
 		( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).ZombieAnimationNo = 1;

@@ -115,9 +115,9 @@ public class ZombieMovement : MonoBehaviour
 
         // The height is forced every frame, so MoveTowards toward a target at another height
         // cannot lift or sink the enemy.
-        Vector3 ZAxisLock = transform.position;
-        ZAxisLock.y = ZombieYAxis;
-        transform.position = ZAxisLock;
+        Vector3 YAxisLock = transform.position;
+        YAxisLock.y = ZombieYAxis;
+        transform.position = YAxisLock;
 
         Quaternion XAxisRotation = transform.rotation;
         // This sets the raw quaternion x component, not an Euler angle, and LookAt below replaces
@@ -428,7 +428,7 @@ public class ZombieMovement : MonoBehaviour
             // The object is turned off around the move so it is not seen or hit at the old spot in
             // between.
             this.gameObject.SetActive(false);
-            myscript.ChangeColliderInfo1(); //child script control
+            myscript.RestoreColliderInfo(); //child script control
             // Random.Range with float bounds accepts min above max. The default Z limits, -20.07…
             // and -50.07…, are given in that order.
             float RandomX = Random.Range(XAxisLowerLimit, XAxisUpperLimit);
