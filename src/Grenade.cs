@@ -31,7 +31,7 @@ ExplosionWaite = 2;
 Destroy(gameObject, 2.1f);
 }
 GrenadeBool = false;
-StartCoroutine_Auto(Explode());
+StartCoroutine(Explode());
 }
 }
 

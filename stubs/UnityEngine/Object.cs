@@ -145,8 +145,6 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 
-		public void StartCoroutine_Auto(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
-
 		public static void print(object message) { Console.WriteLine(message); }
 	}
 
