@@ -230,9 +230,6 @@ public class PowerfullZombieMovement6 : MonoBehaviour {
 		print("BigZombie6");
 		if (gameObject.tag == "BigZombie" && delay <= 0)
 		{
-			
-			
-			
 			( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).DieChances = 
 				( (PowerfullZombieMovement6) gameObject.GetComponent(typeof(PowerfullZombieMovement6))).DieChances - DieChancesOnBomb ;
 			
