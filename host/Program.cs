@@ -23,22 +23,22 @@ public static class Program
 
 	public static void Run(string line, TextWriter output)
 	{
-		List<string> a = Words(line);
+		List<string> words = Words(line);
 		try
 		{
-			switch (a.Count == 0 ? "" : a[0])
+			switch (words.Count == 0 ? "" : words[0])
 			{
 				case "": break;
-				case "frames": for (int i = int.Parse(a[1]); i > 0 && !Engine.quit; i--) Engine.Frame(1 / 60f); break;
-				case "tap": Engine.Tap(float.Parse(a[1]), float.Parse(a[2])); break;
-				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), a[1])); break;
+				case "frames": for (int i = int.Parse(words[1]); i > 0 && !Engine.quit; i--) Engine.Frame(1 / 60f); break;
+				case "tap": Engine.Tap(float.Parse(words[1]), float.Parse(words[2])); break;
+				case "key": Engine.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); break;
 				case "screen": foreach (string draw in Engine.draws) output.WriteLine(draw); break;
-				case "show": Show(Find(a[1]), output); break;
-				case "set": Set(Find(a[1]), a[2], a[3], a[4]); break;
-				case "send": Find(a[1]).SendMessage(a[2], a.Count > 3 ? Find(a[3]) : null); break;
-				case "load": Engine.Load(int.Parse(a[1])); break;
+				case "show": Show(Find(words[1]), output); break;
+				case "set": Set(Find(words[1]), words[2], words[3], words[4]); break;
+				case "send": Find(words[1]).SendMessage(words[2], words.Count > 3 ? Find(words[3]) : null); break;
+				case "load": Engine.Load(int.Parse(words[1])); break;
 				case "quit": Engine.quit = true; break;
-				default: output.WriteLine("unknown command: " + a[0]); break;
+				default: output.WriteLine("unknown command: " + words[0]); break;
 			}
 		}
 		catch (Exception e)
